@@ -1,0 +1,193 @@
+using System;
+using UnityEngine;
+					
+/// <summary>
+/// Level-failed overlay: positions its pieces off-screen at start, slides them in on showpage, then
+/// handles taps.
+/// </summary>
+public class LevelFailScript : MonoBehaviour
+{
+	private bool pageenabled;
+
+	private GUITexture blackbg;
+
+	private GUITexture background;
+
+	private GUITexture tryagain_btn;
+
+	private GUITexture moregames_btn;
+
+	private GUITexture homebtn;
+
+	private GUITexture storebtn;
+
+	public static LevelFailScript me;
+
+	private void Start()
+	{
+		// Static handle so other scripts can call showpage on this instance.
+		LevelFailScript.me = this;
+		this.pageenabled = false;
+		this.blackbg = GameObject.Find("lf_bg_black").guiTexture;
+		this.blackbg.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.blackbg.transform.position = new Vector3(0f, 0f, 1f);
+		this.background = GameObject.Find("lf_main").guiTexture;
+		// Panel starts at x -0.69, left of the viewport; showpage slides it to 0.21.
+		this.background.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.65f, (float)Screen.height * 0.955f);
+		this.background.transform.position = new Vector3(-0.69f, 0.04f, 1.1f);
+		this.tryagain_btn = GameObject.Find("tryagnbtn").guiTexture;
+		this.tryagain_btn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.192f, (float)Screen.height * 0.111f);
+		this.tryagain_btn.transform.position = new Vector3(-0.48f, 0.1f, 1.2f);
+		this.moregames_btn = GameObject.Find("moregameslf").guiTexture;
+		// Square buttons size both sides from Screen.width, so they stay square on any aspect
+		// ratio.
+		this.moregames_btn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.087f, (float)Screen.width * 0.087f);
+		this.moregames_btn.transform.position = new Vector3(-0.26f, 0.19f, 1.2f);
+		// Unlike the other pieces, the home button is looked up as a child of this object, not by
+		// global name.
+		this.homebtn = base.transform.FindChild("home_btn").guiTexture;
+		this.homebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.086f, (float)Screen.width * 0.086f);
+		this.homebtn.transform.position = new Vector3(-0.6f, 0.19f, 1.2f);
+		this.homebtn.enabled = true;
+		this.storebtn = GameObject.Find("store_btn").guiTexture;
+		this.storebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.09f, (float)Screen.width * 0.09f);
+		// Store button sits below the viewport at y -1.03 and no tween in showpage moves it
+		// on-screen.
+		this.storebtn.transform.position = new Vector3(0.62f, -1.03f, 1.5f);
+	}
+
+	public void showpage()
+	{
+		print("level fail show page got..");
+		this.pageenabled = true;
+		// Pauses the game before the overlay animates in.
+		GameController.gamePaused = true;
+		iTween.FadeTo(this.blackbg.gameObject, iTween.Hash(new object[]
+		{
+			"alpha",
+			0.5f,
+			"time",
+			1
+		}));
+		iTween.MoveTo(this.background.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			0.21f,
+			"y",
+			0.04f,
+			"time",
+			1
+		}));
+		// Button delays of 0.5, 0.7 and 0.9 s stagger their arrival after the 1 s panel slide.
+		iTween.MoveTo(this.tryagain_btn.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			0.435f,
+			"y",
+			0.1f,
+			"time",
+			0.8,
+			"delay",
+			0.5f,
+			"easeType",
+			"easeOutBack"
+		}));
+		iTween.MoveTo(this.moregames_btn.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			0.68f,
+			"y",
+			0.19f,
+			"time",
+			0.8f,
+			"delay",
+			0.7f,
+			"easeType",
+			"easeOutBack"
+		}));
+		iTween.MoveTo(this.homebtn.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			0.3f,
+			"y",
+			0.19f,
+			"time",
+			0.8f,
+			"delay",
+			0.9f,
+			"easeType",
+			"easeOutBack"
+		}));
+		// Runs the configured level-fail actions 2 s in, after the last button tween (0.9 + 0.8 =
+		// 1.7 s) has finished.
+		base.Invoke("delayrunaction", 2f);
+	}
+
+	private void delayrunaction()
+	{
+		gameConfigs.mee.runActions(LoadXML.LEVELFAIL_page, GameController.currentLevel);
+	}
+	
+	private void Update()
+	{
+		// Taps are ignored until showpage sets pageenabled.
+		if (this.pageenabled && Input.GetMouseButtonDown(0))
+		{
+			if (this.tryagain_btn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				// Only levels 1-3, 5-7 and 9-12 have a retry scene; any other level number makes
+				// the button do nothing.
+				if (GameController.currentLevel == 1)
+				{
+					Application.LoadLevel("level1");
+				}
+				if (GameController.currentLevel == 2)
+				{
+					Application.LoadLevel("level2");
+				}
+				if (GameController.currentLevel == 3)
+				{
+					Application.LoadLevel("level3");
+				}
+				if (GameController.currentLevel == 5)
+				{
+					Application.LoadLevel("level5");
+				}
+				if (GameController.currentLevel == 6)
+				{
+					Application.LoadLevel("level6");
+				}
+				if (GameController.currentLevel == 7)
+				{
+					Application.LoadLevel("level7");
+				}
+				if (GameController.currentLevel == 9)
+				{
+					Application.LoadLevel("level9");
+				}
+				if (GameController.currentLevel == 10)
+				{
+					Application.LoadLevel("level10");
+				}
+				if (GameController.currentLevel == 11)
+				{
+					Application.LoadLevel("level11");
+				}
+				if (GameController.currentLevel == 12)
+				{
+					Application.LoadLevel("level12");
+				}
+			}
+			if (this.homebtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.LoadLevel("menuFOB");
+			}
+			if (this.storebtn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				// Store loads asynchronously while home loads synchronously; a tap overlapping
+				// several buttons triggers each.
+				Application.LoadLevelAsync("storeFOB");
+			}
+		}
+	}
+}

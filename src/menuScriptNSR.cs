@@ -1,0 +1,168 @@
+using UnityEngine;
+
+public class menuScriptNSR : MonoBehaviour {
+	
+	public ParticleSystem particles;
+
+	
+	private GUITexture menubg;
+	private GUITexture title_archery;
+	private GUITexture play_glow;
+	
+	private GUITexture play_btn;
+	private GUITexture moregames_btn;
+	private GUITexture settings_btn;
+	private GUITexture store_btn;
+	private GUITexture title_3d;
+	private GUITexture leaderboard_icon;
+	private GUITexture achievement_icon;
+	private soundcontroller sc;
+	
+	public static int showedtimes = 0;
+	
+	private int timer = 110;
+	
+	// Use this for initialization
+	void Start () 
+	{
+		// Same layout as the other archery menu; only the glow x, the particles and the delayed
+		// Invoke differ.
+		this.menubg = GameObject.Find("menubg").guiTexture;
+		this.menubg.pixelInset = new Rect(0,0,Screen.width, Screen.height);
+		this.menubg.transform.position = new Vector3(0f,0f, 0f);
+		
+		Color alpha = this.menubg.guiTexture.color;
+		alpha.a=0;
+		// Alpha set to zero before the FadeTo so the background fades in from invisible.
+		this.menubg.guiTexture.color = alpha;
+		
+		iTween.FadeTo(this.menubg.gameObject, iTween.Hash("alpha",1,"time",0.5f));
+		
+		
+		this.title_archery = GameObject.Find("title_archery").guiTexture;
+		this.title_archery.pixelInset = new Rect(0,0,Screen.width*0.55f,Screen.width*0.3f);
+		this.title_archery.transform.position = new Vector3(1.05f,0.49f, 0.1f);
+		
+		iTween.MoveTo(this.title_archery.gameObject, iTween.Hash("x",0.22f, "time",1f, "delay", 0.5f, "easeType","easeOutExpo"));
+		
+		
+		this.title_3d = GameObject.Find("title_3d").guiTexture;
+		this.title_3d.pixelInset = new Rect(0,0,Screen.width*0.08f,Screen.width*0.08f);
+		this.title_3d.transform.position = new Vector3(-0.1f,0.6f, 0.1f);
+		
+		iTween.MoveTo(this.title_3d.gameObject, iTween.Hash("x",0.67f, "time",1f, "delay", 0.5f, "easeType","easeOutExpo"));
+		
+		// POP-up post title
+		this.play_glow = GameObject.Find("play_glow").guiTexture;
+		this.play_glow.pixelInset = new Rect(0,0,Screen.width*0.25f,Screen.height*0.45f);
+		this.play_glow.transform.position = new Vector3(0.4f,0.15f, 0.1f);
+		// Negative scale hides the glow until ScaleTo zero grows it to its inset size after 0.5s.
+		this.play_glow.transform.localScale = new Vector3(-0.3f,-0.3f,1f);
+		
+		iTween.FadeTo(this.play_glow.gameObject, iTween.Hash("alpha", 0.5f,"delay", 0.5f,"time", 1f));
+		iTween.ScaleTo(this.play_glow.gameObject, iTween.Hash("x", 0, "y",0, "time",0.5f, "delay",0.5f));
+		
+		// PLAY it Button
+		this.play_btn = GameObject.Find("play_btn").guiTexture;
+		this.play_btn.pixelInset = new Rect(0,0,Screen.width*0.27f,Screen.width*0.067f);
+		this.play_btn.transform.position = new Vector3(0.4f,0.27f, 0.2f);
+		this.play_btn.transform.localScale = new Vector3(-0.2f,-0.1f,1f);
+		
+		iTween.FadeTo(this.play_btn.gameObject, iTween.Hash("alpha",0.6f,"time",0.5f,"delay",0.8f));
+		iTween.ScaleTo(this.play_btn.gameObject, iTween.Hash("x", 0, "y",0, "time",0.5f, "delay",0.8f));
+		
+		// Settings settings_btn
+		this.settings_btn = GameObject.Find("settings_btn").guiTexture;
+		this.settings_btn.pixelInset = new Rect(0,0,Screen.width*0.08f,Screen.width*0.08f);
+		// Buttons start below the screen at y -1 and rise with 0.2s steps between them.
+		this.settings_btn.transform.position = new Vector3(0.35f,-1f, 0.3f);
+		
+		iTween.MoveTo(this.settings_btn.gameObject, iTween.Hash("y",0.01,"time",0.9f,"easeType","easeOutBack", "delay",1f));
+		
+		// More Games 
+		this.moregames_btn = GameObject.Find("moregames_btn").guiTexture;
+		this.moregames_btn.pixelInset = new Rect(0,0,Screen.width*0.085f,Screen.width*0.083f);
+		this.moregames_btn.transform.position = new Vector3(0.48f,-1f, 0.3f);
+		
+		iTween.MoveTo(this.moregames_btn.gameObject, iTween.Hash("y",0.01,"time",0.9f,"easeType","easeOutBack", "delay",1.2f));
+		
+		// Store store_btn
+		this.store_btn = GameObject.Find("store_btn").guiTexture;
+		this.store_btn.pixelInset = new Rect(0,0,Screen.width*0.08f,Screen.width*0.08f);
+		this.store_btn.transform.position = new Vector3(0.62f,-1f, 0.3f);
+		
+		iTween.MoveTo(this.store_btn.gameObject, iTween.Hash("y",0.01,"time",0.9f,"easeType","easeOutBack", "delay",1.4f));
+
+		//leaderboard
+		this.leaderboard_icon = GameObject.Find("leader").guiTexture;
+		this.leaderboard_icon.pixelInset = new Rect(0,0,Screen.width*0.07f,Screen.width*0.07f);
+		this.leaderboard_icon.transform.position = new Vector3(0.23f,-1.01f, 0.4f);
+		
+		iTween.MoveTo(this.leaderboard_icon.gameObject, iTween.Hash("y",0.01,"time",0.9f,"easeType","easeOutBack", "delay",1.6f));
+
+		//achievement
+		this.achievement_icon = GameObject.Find("achive").guiTexture;
+		// The icon object is found by the name "achive" as written in the scene.
+		this.achievement_icon.pixelInset = new Rect(0,0,Screen.width*0.07f,Screen.width*0.07f);
+		this.achievement_icon.transform.position = new Vector3(0.75f,-1.01f, 0.4f);
+		
+		iTween.MoveTo(this.achievement_icon.gameObject, iTween.Hash("y",0.01,"time",0.9f,"easeType","easeOutBack", "delay",1.6f));
+
+		// Static counter kept across scene loads for the whole run.
+		showedtimes++;
+		
+		// Calls an empty method after two seconds, so it has no effect as written.
+		Invoke ("delayrunaction", (2f));
+	}
+	
+	void delayrunaction(){
+		
+	}
+	
+	// Update is called once per frame
+	void Update () 
+	{		
+		// Counts frames, not seconds: 110 frames is about 1.8s at 60 fps but longer on slower
+		// devices.
+		if (timer > 0)
+			timer--;
+		
+		else {
+			// SetActive runs every frame once the count reaches zero; the particles field must be
+			// assigned or this throws.
+			particles.gameObject.SetActive (true);
+		}
+		
+		// If any button is clicked
+		if(Input.GetMouseButtonDown(0))
+		{
+			// If play button is clicked...
+			if(this.play_btn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.LoadLevelAsync("chapterselection");
+			}
+			
+			// If settings_btn is clicked...
+			if(settings_btn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.LoadLevelAsync("setting");
+			}
+			
+			// Stores...
+			if(store_btn.GetScreenRect().Contains(Input.mousePosition))
+			{
+				Application.LoadLevelAsync("store");
+			}
+			
+			if(leaderboard_icon.GetScreenRect().Contains(Input.mousePosition))
+			{
+				//do nothing as it hasnt been implemented at all
+			}
+			
+			if(achievement_icon.GetScreenRect().Contains(Input.mousePosition))
+			{
+				//do nothing
+			}
+		}
+	}
+}

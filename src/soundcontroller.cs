@@ -1,0 +1,57 @@
+using UnityEngine;
+
+/// <summary>
+/// Plays one-shot game effects on the attached AudioSource; each call replaces whatever clip was
+/// playing.
+/// </summary>
+public class soundcontroller : MonoBehaviour {
+    /// <summary>
+    /// Static, so the pull gate is shared by every instance and persists across scenes.
+    /// </summary>
+    public static bool bowBool=true;
+	public AudioClip menumiddle;
+	public AudioClip levelcompletesound;
+	public AudioClip levelfailsound;
+	public AudioClip bowpullsound;
+	public AudioClip bowreleasesound;
+	public AudioClip arrowhitsound;
+	public AudioClip bottleblastsound;
+	public AudioClip potblast;
+	
+	public void levelcompletesoundd() {	
+		// Loop stays on after this, so any later clip on this source also loops until it is reset.
+		audio.loop=true;
+		audio.clip = levelcompletesound;
+		audio.Play();
+	}
+	public void levelfailsoundd() {	
+		
+		audio.clip = levelfailsound;
+		audio.Play();
+	}
+	public void bowpull() {
+		// Pull plays only once per release; bowreleasee reopens the gate.
+		if(bowBool){
+			bowBool=false;
+		audio.clip = bowpullsound;
+		audio.Play();
+		}	
+	}
+	public void bowreleasee() {	
+		audio.clip = bowreleasesound;
+		audio.Play();
+		bowBool=true;
+	}
+	public void playArrowHitSound() {
+		audio.clip = arrowhitsound;
+		audio.Play();
+		}
+	public void playBottleBlastSound() {
+		audio.clip = bottleblastsound;
+		audio.Play();
+		}
+	public void playPotBlastSound() {
+		audio.clip = potblast;
+		audio.Play();
+		}
+}
