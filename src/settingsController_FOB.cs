@@ -87,9 +87,8 @@ public GUITexture resetpopbg;
 	    		Application.LoadLevel("menuFOB");
 	    	}
 	    	
-          // The body is empty, so tapping reset never opens the popup and the branch below is
-          // never reached.
           if(resetbtn.GetScreenRect().Contains(Input.mousePosition)){
+	    	showpopup();
 	    	}
 		// The icons swap and else-if keeps the moved icon from being hit in the same click.
 		if(soundoff.GetScreenRect().Contains(Input.mousePosition)){
