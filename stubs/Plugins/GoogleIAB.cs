@@ -26,7 +26,7 @@ public static class GoogleIAB {
 
 	// No payment can be made here, so every purchase is refused.
 	public static void purchaseProduct (string sku, string payload) {
-		string reason = publicKey == null ? "billing is not set up" : "no payment can be made here";
+		string reason = "unpaid";
 		Debug.Log("billing: purchase of " + sku + " refused: " + reason);
 		GoogleIABManager.raisePurchaseFailed(reason);
 	}

@@ -102,8 +102,7 @@ namespace UnityEngine
 		public static void Frame()
 		{
 			Time.frame++;
-			foreach (MonoBehaviour mb in Behaviours())
-				if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
+			StartNew();
 			if (Input.down) MouseDown();
 			foreach (MonoBehaviour mb in Behaviours())
 				if (mb.started && Live(mb)) Call(mb, "Update");
@@ -114,6 +113,7 @@ namespace UnityEngine
 			}
 			RunInvokes();
 			RunRoutines();
+			StartNew();
 			Physics();
 			GUI.labels.Clear();
 			foreach (MonoBehaviour mb in Behaviours())
@@ -143,6 +143,16 @@ namespace UnityEngine
 				foreach (Component c in go.components)
 					if (c is MonoBehaviour mb) list.Add(mb);
 			return list;
+		}
+
+		/// <summary>
+		/// Start of what has not started yet; it runs again before the physics step, so an object
+		/// made in Update starts before its first collision, as in Unity.
+		/// </summary>
+		static void StartNew()
+		{
+			foreach (MonoBehaviour mb in Behaviours())
+				if (!mb.started && Live(mb)) { mb.started = true; Call(mb, "Start"); }
 		}
 
 		static bool Live(MonoBehaviour mb) { return mb.awoken && !mb.destroyed && mb.enabled && mb.go.inScene && mb.go.activeInHierarchy; }
