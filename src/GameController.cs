@@ -369,7 +369,7 @@ public class GameController : MonoBehaviour {
 					}
 				}
 
-				if (closebtn.GetScreenRect ().Contains (Input.mousePosition) && !WebViewTest.ismoreGamesShowing) {
+				if (closebtn.enabled && closebtn.GetScreenRect ().Contains (Input.mousePosition) && !WebViewTest.ismoreGamesShowing) {
 						hidePauseScreen();	
 				}
 
@@ -384,8 +384,8 @@ public class GameController : MonoBehaviour {
 				}
 				if (resetbtn.enabled) {
 						if (resetbtn.GetScreenRect ().Contains (Input.mousePosition) && !WebViewTest.ismoreGamesShowing) {
-						// Restart is ignored on levels 4, 8, 12 and 16.
-						if(leveltoload !=4 && leveltoload !=8 && leveltoload !=12 && leveltoload !=16)
+						// Restart is ignored on the bonus levels 4, 8 and 16.
+						if(leveltoload !=4 && leveltoload !=8 && leveltoload !=16)
 							{
 							Application.LoadLevel ("level"+leveltoload);
 							if(mute)

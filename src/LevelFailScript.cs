@@ -51,8 +51,7 @@ public class LevelFailScript : MonoBehaviour
 		this.homebtn.enabled = true;
 		this.storebtn = GameObject.Find("store_btn").guiTexture;
 		this.storebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.09f, (float)Screen.width * 0.09f);
-		// Store button sits below the viewport at y -1.03 and no tween in showpage moves it
-		// on-screen.
+		// Store button starts below the viewport; showpage slides it to the bottom right.
 		this.storebtn.transform.position = new Vector3(0.62f, -1.03f, 1.5f);
 	}
 
@@ -78,7 +77,7 @@ public class LevelFailScript : MonoBehaviour
 			"time",
 			1
 		}));
-		// Button delays of 0.5, 0.7 and 0.9 s stagger their arrival after the 1 s panel slide.
+		// Button delays of 0.5, 0.7, 0.9 and 1.1 s stagger their arrival after the 1 s panel slide.
 		iTween.MoveTo(this.tryagain_btn.gameObject, iTween.Hash(new object[]
 		{
 			"x",
@@ -118,8 +117,21 @@ public class LevelFailScript : MonoBehaviour
 			"easeType",
 			"easeOutBack"
 		}));
-		// Runs the configured level-fail actions 2 s in, after the last button tween (0.9 + 0.8 =
-		// 1.7 s) has finished.
+		iTween.MoveTo(this.storebtn.gameObject, iTween.Hash(new object[]
+		{
+			"x",
+			0.89f,
+			"y",
+			0.04f,
+			"time",
+			0.8f,
+			"delay",
+			1.1f,
+			"easeType",
+			"easeOutBack"
+		}));
+		// Runs the configured level-fail actions 2 s in, after the last button tween (1.1 + 0.8 =
+		// 1.9 s) has finished.
 		base.Invoke("delayrunaction", 2f);
 	}
 

@@ -3,7 +3,7 @@ using System.Collections;
 
 /// <summary>
 /// Handles an arrow striking a target: scores by distance from the centre, knocks it down, then
-/// swaps it for a blast effect a few frames later.
+/// swaps it for a blast effect a moment later.
 /// </summary>
 public class TargetAimScript : MonoBehaviour {
 
@@ -15,7 +15,7 @@ public class TargetAimScript : MonoBehaviour {
 	float dist_from_center;
 	GameObject effect;
 	bool blastready;
-	int timer;
+	float timer;
 	GameObject campointt;
     Vector3 arrowCamDist = new Vector3(0.1f, 0.25f, 6);
     soundcontroller sc;
@@ -129,10 +129,10 @@ public class TargetAimScript : MonoBehaviour {
 
 		if (blastready) 
 		{
-			// The delay is counted in frames rather than seconds, so it lasts longer at lower
-			// frame rates.
-			timer++;
-			if( timer > 20)
+			// The delay is counted in seconds, so at any frame rate it outlasts the 0.3 s wait in
+			// showcoin, which stops when this object is destroyed.
+			timer += Time.deltaTime;
+			if( timer > 0.35f)
 			{
 
 				effect = Instantiate(Resources.Load ("bottleBlast_brown")) as GameObject;

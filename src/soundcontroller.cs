@@ -19,13 +19,14 @@ public class soundcontroller : MonoBehaviour {
 	public AudioClip potblast;
 	
 	public void levelcompletesoundd() {	
-		// Loop stays on after this, so any later clip on this source also loops until it is reset.
+		// Only this clip loops; every other effect turns loop off again.
 		audio.loop=true;
 		audio.clip = levelcompletesound;
 		audio.Play();
 	}
 	public void levelfailsoundd() {	
 		
+		audio.loop=false;
 		audio.clip = levelfailsound;
 		audio.Play();
 	}
@@ -33,24 +34,29 @@ public class soundcontroller : MonoBehaviour {
 		// Pull plays only once per release; bowreleasee reopens the gate.
 		if(bowBool){
 			bowBool=false;
+		audio.loop=false;
 		audio.clip = bowpullsound;
 		audio.Play();
 		}	
 	}
 	public void bowreleasee() {	
+		audio.loop=false;
 		audio.clip = bowreleasesound;
 		audio.Play();
 		bowBool=true;
 	}
 	public void playArrowHitSound() {
+		audio.loop=false;
 		audio.clip = arrowhitsound;
 		audio.Play();
 		}
 	public void playBottleBlastSound() {
+		audio.loop=false;
 		audio.clip = bottleblastsound;
 		audio.Play();
 		}
 	public void playPotBlastSound() {
+		audio.loop=false;
 		audio.clip = potblast;
 		audio.Play();
 		}
