@@ -413,7 +413,7 @@ public class GameController : MonoBehaviour {
 				// revtime is only set by displayTime, which runs before this in the same frame.
 				if (revtime <= 0) {
 						LevelFailScript.me.showpage ();
-						sc.levelfailsoundd ();
+						sc.playLevelFailSound ();
 						bgs.StopBGSound();
 				}
 				
@@ -421,7 +421,7 @@ public class GameController : MonoBehaviour {
 		if (bonuslevel && LEVELCOMPLETE) {
 						BonusLevelComplete.me.showPage ();
 						LEVELCOMPLETE = false;
-						sc.levelcompletesoundd ();
+						sc.playLevelCompleteSound ();
 						bgs.StopBGSound();
 		}
 
@@ -429,7 +429,7 @@ public class GameController : MonoBehaviour {
 				// hit before this fires.
 				if (totalArrows <= 0 && !LEVELCOMPLETE) {
 						LevelFailScript.me.showpage ();
-						sc.levelfailsoundd ();
+						sc.playLevelFailSound ();
 						bgs.StopBGSound();
 				}
 		
@@ -449,7 +449,7 @@ public class GameController : MonoBehaviour {
 
 		yield return new WaitForSeconds (1.5f);
 		levelcompleteScript.me.showPage ();
-		sc.levelcompletesoundd ();
+		sc.playLevelCompleteSound ();
 		bgs.StopBGSound();
 
 	}
@@ -531,7 +531,7 @@ public class GameController : MonoBehaviour {
 						handAnim.SetBool ("handUp", false);
 						handAnim.SetBool ("handDown", true);
 						handAnim.SetBool ("makeReady", false);
-						sc.bowreleasee();
+						sc.bowrelease();
 					}
 					else
 					{
@@ -567,7 +567,7 @@ public class GameController : MonoBehaviour {
 	/// Clamps the aim point to the box. On a clamp, finalpos is reset so the easing stops pushing
 	/// outward.
 	/// </summary>
-	void restrictBoundaries(int left, int right, int top, int bottm)
+	void restrictBoundaries(int left, int right, int top, int bottom)
 	{
 		temp.x = mainAim.transform.position.x;
 		temp.y = mainAim.transform.position.y;
@@ -591,9 +591,9 @@ public class GameController : MonoBehaviour {
 			finalpos = mainAim.transform.position;
 		}
 		
-		if(temp.y < bottm)
+		if(temp.y < bottom)
 		{	
-			temp.y = bottm;
+			temp.y = bottom;
 			finalpos = mainAim.transform.position;
 		}
 		

@@ -25,7 +25,7 @@ public class SelectLevel_FOB : MonoBehaviour
 	/// locked.
 	/// </summary>
 	public static bool[] locks = {false,true,true,true,true,true,true,true,true,true,true,true,true,true,true,true};
-	GUITexture selobj1,icon1,lock2,lock3,lock4,lock5,lock6,lock7,lock8,lock9,lock10,lockk;
+	GUITexture selobj1,icon1,lock2,lock3,lock4,lock5,lock6,lock7,lock8,lock9,lock10,lockIcon;
 	GUITexture backbtn,loadingpage;
 	
 	/// <summary>
@@ -293,10 +293,10 @@ public class SelectLevel_FOB : MonoBehaviour
         // GUITexture pixelInset and position are set from Screen size on each load, so layout
         // scales with resolution. The lock overlay starts hidden because icon 0 is unlocked by
         // default.
-        lockk = GameObject.Find("lock").guiTexture;
-		lockk.pixelInset = new Rect(0,0,Screen.width*.12f, Screen.width*.13f);
-		lockk.transform.position=new Vector3(.5f,.2f,5);
-		lockk.gameObject.SetActive(false);
+        lockIcon = GameObject.Find("lock").guiTexture;
+		lockIcon.pixelInset = new Rect(0,0,Screen.width*.12f, Screen.width*.13f);
+		lockIcon.transform.position=new Vector3(.5f,.2f,5);
+		lockIcon.gameObject.SetActive(false);
 		
         blackbg = GameObject.Find("blackbg").guiTexture;
 		blackbg.pixelInset = new Rect (0, 0, Screen.width, Screen.height);
@@ -385,7 +385,7 @@ public class SelectLevel_FOB : MonoBehaviour
 	void tweenComplete(){
 		iconssyms[currentIndex].gameObject.SetActive(false);
 		currentIndex++;
-		lockk.gameObject.SetActive(locks[currentIndex]);
+		lockIcon.gameObject.SetActive(locks[currentIndex]);
 		clickready=true;
 	}
 	/// <summary>
@@ -394,7 +394,7 @@ public class SelectLevel_FOB : MonoBehaviour
 	void tweenComplete2(){
 		iconssyms[currentIndex].gameObject.SetActive(false);
 		currentIndex--;
-		lockk.gameObject.SetActive(locks[currentIndex]);
+		lockIcon.gameObject.SetActive(locks[currentIndex]);
 		clickready=true;
 	}
 
@@ -414,7 +414,7 @@ public class SelectLevel_FOB : MonoBehaviour
 					iTween.MoveTo(iconssyms[currentIndex+1].gameObject,iTween.Hash("x",centerpos.x,"time",.5f));
 					iTween.FadeTo(iconssyms[currentIndex+1].gameObject,iTween.Hash("alpha",1,"time",.5f));
 					
-					lockk.gameObject.SetActive(false);
+					lockIcon.gameObject.SetActive(false);
 					
 					// The delay matches the 0.5 s tween time. If the tween time changes, this
 					// delay must change too, or the index and the lock overlay will update while
@@ -432,7 +432,7 @@ public class SelectLevel_FOB : MonoBehaviour
 					iTween.MoveTo(iconssyms[currentIndex-1].gameObject,iTween.Hash("x",centerpos.x,"time",.5f));
 					iTween.FadeTo(iconssyms[currentIndex-1].gameObject,iTween.Hash("alpha",1,"time",.5f));
 					
-					lockk.gameObject.SetActive(false);
+					lockIcon.gameObject.SetActive(false);
 					
 					Invoke("tweenComplete2",.5f);
 			

@@ -16,7 +16,7 @@ public class TargetAimScript : MonoBehaviour {
 	GameObject effect;
 	bool blastready;
 	float timer;
-	GameObject campointt;
+	GameObject campoint;
     Vector3 arrowCamDist = new Vector3(0.1f, 0.25f, 6);
     soundcontroller sc;
 
@@ -29,7 +29,7 @@ public class TargetAimScript : MonoBehaviour {
 
 		// Expects the parent to have a child named "campoint"; it is used as the camera position
 		// when an arrow closes in.
-		campointt = base.gameObject.transform.parent.transform.FindChild ("campoint").gameObject;
+		campoint = base.gameObject.transform.parent.transform.FindChild ("campoint").gameObject;
 
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 
@@ -155,7 +155,7 @@ public class TargetAimScript : MonoBehaviour {
 			{		
 				Camera.main.transform.LookAt(transform.position);
 
-				Camera.main.transform.position = campointt.transform.position;
+				Camera.main.transform.position = campoint.transform.position;
 			}
 
 

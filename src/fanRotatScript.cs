@@ -6,7 +6,7 @@ using UnityEngine;
     /// </summary>
     public class fanRotatScript : MonoBehaviour {
         public string axis = "x";
-        Vector3 anglee = new Vector3(0,0,0);
+        Vector3 angle = new Vector3(0,0,0);
         public float speed = 1;
                 
         void Update () {     
@@ -14,15 +14,15 @@ using UnityEngine;
             // axis is compared case-sensitively. Any value other than "x", "y" or "z" leaves the
             // vector at zero, so the object does not turn.
             if(axis == "x"){
-                anglee.x = speed;
+                angle.x = speed;
             }
             if(axis == "y"){
-                anglee.y = speed;
+                angle.y = speed;
             }
             if(axis == "z"){
-                anglee.z = speed;
+                angle.z = speed;
             }
 
-            transform.Rotate(anglee);
+            transform.Rotate(angle);
         }
     }

@@ -18,20 +18,20 @@ public class soundcontroller : MonoBehaviour {
 	public AudioClip bottleblastsound;
 	public AudioClip potblast;
 	
-	public void levelcompletesoundd() {	
+	public void playLevelCompleteSound() {	
 		// Only this clip loops; every other effect turns loop off again.
 		audio.loop=true;
 		audio.clip = levelcompletesound;
 		audio.Play();
 	}
-	public void levelfailsoundd() {	
+	public void playLevelFailSound() {	
 		
 		audio.loop=false;
 		audio.clip = levelfailsound;
 		audio.Play();
 	}
 	public void bowpull() {
-		// Pull plays only once per release; bowreleasee reopens the gate.
+		// Pull plays only once per release; bowrelease reopens the gate.
 		if(bowBool){
 			bowBool=false;
 		audio.loop=false;
@@ -39,7 +39,7 @@ public class soundcontroller : MonoBehaviour {
 		audio.Play();
 		}	
 	}
-	public void bowreleasee() {	
+	public void bowrelease() {	
 		audio.loop=false;
 		audio.clip = bowreleasesound;
 		audio.Play();

@@ -5,13 +5,13 @@ using UnityEngine;
 /// </summary>
 public class testing : MonoBehaviour {
 
-    Camera cam2, cam1; bool tst;
+    Camera cam2, cam1; bool cam2On;
 
 	void Start () {
 	   cam2 = GameObject.Find("Camera").camera;
        cam1 = Camera.main;
-       cam2.enabled = tst;
-	   Camera.main.enabled = !tst;
+       cam2.enabled = cam2On;
+	   Camera.main.enabled = !cam2On;
 	}
 	
 	
@@ -19,9 +19,9 @@ public class testing : MonoBehaviour {
 
         if (Input.GetMouseButtonDown(0))
 		{
-         cam2.enabled = !tst;
-			cam1.enabled = tst;
-			tst = !tst;
+         cam2.enabled = !cam2On;
+			cam1.enabled = cam2On;
+			cam2On = !cam2On;
 		}
 	
 	}
