@@ -18,7 +18,7 @@ public class FpsCounter : MonoBehaviour {
 	    frame++;
 	    // This shows whole frames counted in the last second. It reads 0 for the first second.
 	    if( Time.realtimeSinceStartup-frameStartTime > 1 ) {
-	        fps= (float)frame;
+	        fps= frame;
 			frame= 0;
 			frameStartTime= Time.realtimeSinceStartup;
 	    }

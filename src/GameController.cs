@@ -104,15 +104,11 @@ public class GameController : MonoBehaviour {
 
 		// Scene names are expected as a five-character prefix followed by the level number, e.g.
 		// "level7" gives 7; any other name makes int.Parse throw.
-		string leveltoload = Application.loadedLevelName;
-		leveltoload = leveltoload.Substring (5);
-		currentLevel = int.Parse (leveltoload);
+		currentLevel = int.Parse (Application.loadedLevelName.Substring (5));
 		levelno = currentLevel;
 
 
-		// The local string shadows the static field, so the static one is set through the class
-		// name.
-		GameController.leveltoload = levelno;
+		leveltoload = levelno;
 		lcplayshow = false;
 
 		bgs.playBGSound ();
@@ -513,7 +509,7 @@ public class GameController : MonoBehaviour {
 						
 						// The flying arrow is a fresh copy of the "arr" resource; the held arrow
 						// is hidden until reload.
-						shootArrow = Instantiate(Resources.Load("arr")as GameObject)as GameObject;
+						shootArrow = Instantiate(Resources.Load("arr"))as GameObject;
 						shootArrow.rigidbody.isKinematic = false;
 						shootArrow.transform.position = arrow.transform.position;
 						shootArrow.transform.rotation =  arrow.transform.rotation;

@@ -29,28 +29,28 @@ public class LevelFailScript : MonoBehaviour
 		LevelFailScript.me = this;
 		this.pageenabled = false;
 		this.blackbg = GameObject.Find("lf_bg_black").guiTexture;
-		this.blackbg.pixelInset = new Rect(0f, 0f, (float)Screen.width, (float)Screen.height);
+		this.blackbg.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
 		this.blackbg.transform.position = new Vector3(0f, 0f, 1f);
 		this.background = GameObject.Find("lf_main").guiTexture;
 		// Panel starts at x -0.69, left of the viewport; showpage slides it to 0.21.
-		this.background.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.65f, (float)Screen.height * 0.955f);
+		this.background.pixelInset = new Rect(0f, 0f, Screen.width * 0.65f, Screen.height * 0.955f);
 		this.background.transform.position = new Vector3(-0.69f, 0.04f, 1.1f);
 		this.tryagain_btn = GameObject.Find("tryagnbtn").guiTexture;
-		this.tryagain_btn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.192f, (float)Screen.height * 0.111f);
+		this.tryagain_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.192f, Screen.height * 0.111f);
 		this.tryagain_btn.transform.position = new Vector3(-0.48f, 0.1f, 1.2f);
 		this.moregames_btn = GameObject.Find("moregameslf").guiTexture;
 		// Square buttons size both sides from Screen.width, so they stay square on any aspect
 		// ratio.
-		this.moregames_btn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.087f, (float)Screen.width * 0.087f);
+		this.moregames_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.087f, Screen.width * 0.087f);
 		this.moregames_btn.transform.position = new Vector3(-0.26f, 0.19f, 1.2f);
 		// Unlike the other pieces, the home button is looked up as a child of this object, not by
 		// global name.
 		this.homebtn = base.transform.FindChild("home_btn").guiTexture;
-		this.homebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.086f, (float)Screen.width * 0.086f);
+		this.homebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.086f, Screen.width * 0.086f);
 		this.homebtn.transform.position = new Vector3(-0.6f, 0.19f, 1.2f);
 		this.homebtn.enabled = true;
 		this.storebtn = GameObject.Find("store_btn").guiTexture;
-		this.storebtn.pixelInset = new Rect(0f, 0f, (float)Screen.width * 0.09f, (float)Screen.width * 0.09f);
+		this.storebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.09f, Screen.width * 0.09f);
 		// Store button starts below the viewport; showpage slides it to the bottom right.
 		this.storebtn.transform.position = new Vector3(0.62f, -1.03f, 1.5f);
 	}

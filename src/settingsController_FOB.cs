@@ -63,7 +63,7 @@ public GUITexture resetpopbg;
 		}
 	}
 	void showpopup(){
-		resetpopbg.transform.position = new Vector3(0,0,(float)9);
+		resetpopbg.transform.position = new Vector3(0,0,9);
 		popupbg.transform.position = new Vector3 (0.27f,0.26f,10);
 		yesbtn.transform.position = new Vector3 (0.37f,0.33f,11);
 		nobtn.transform.position = new Vector3 (0.52f,0.33f,11);
@@ -72,7 +72,7 @@ public GUITexture resetpopbg;
 	}
 	
 	void hidepopup(){
-	resetpopbg.transform.position = new Vector3(-3.15f,0,(float)9);	
+	resetpopbg.transform.position = new Vector3(-3.15f,0,9);	
 	popupbg.transform.position = new Vector3 (-2.27f,0.26f,10);
 	yesbtn.transform.position = new Vector3 (-2.37f,0.33f,11);
 	nobtn.transform.position = new Vector3 (-2.52f,0.33f,11);
@@ -92,12 +92,12 @@ public GUITexture resetpopbg;
 	    	}
 		// The icons swap and else-if keeps the moved icon from being hit in the same click.
 		if(soundoff.GetScreenRect().Contains(Input.mousePosition)){
-                soundoff.transform.position=new Vector3(-2.35f,0.02f,(float)2);
+                soundoff.transform.position=new Vector3(-2.35f,0.02f,2);
 				  soundon.transform.position=new Vector3(0.28f,0.11f,1);
 			      AudioListener.volume = 1;
 			     GameController.mute=false;
 	    }else if(soundon.GetScreenRect().Contains(Input.mousePosition)){
-			   soundon.transform.position=new Vector3(-2.35f,0.11f,(float)2);
+			   soundon.transform.position=new Vector3(-2.35f,0.11f,2);
 				  soundoff.transform.position=new Vector3(0.28f,0.11f,1);
 			      AudioListener.volume = 0;
 			     GameController.mute=true;
