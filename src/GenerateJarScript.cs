@@ -11,38 +11,22 @@ public class GenerateJarScript : MonoBehaviour
 
 	private void Start()
 	{
-		this.GenerateJars();
+		GenerateJars();
 	}
 
 	private GameObject GenerateJars()
 	{
 		GameObject jar = Instantiate(Resources.Load("jar")) as GameObject;
-		jar.transform.position = base.transform.position;
-		if (this.direct)
+		jar.transform.position = transform.position;
+		if (direct)
 		{
-			iTween.MoveTo(jar, iTween.Hash(new object[]
-			{
-				"x",
-				jar.transform.position.x - 32f,
-				"time",
-				2f,
-				"easeType",
-				iTween.EaseType.linear
-			}));
+			iTween.MoveTo(jar, iTween.Hash("x", jar.transform.position.x - 32f, "time", 2f, "easeType", iTween.EaseType.linear));
 		}
 		else
 		{
-			iTween.MoveTo(jar, iTween.Hash(new object[]
-			{
-				"x",
-				jar.transform.position.x + 32f,
-				"time",
-				2f,
-				"easeType",
-				iTween.EaseType.linear
-			}));
+			iTween.MoveTo(jar, iTween.Hash("x", jar.transform.position.x + 32f, "time", 2f, "easeType", iTween.EaseType.linear));
 		}
-		this.direct = !this.direct;
+		direct = !direct;
 		jar.name = "jar";
 		// Jars live 3.5 s, longer than their 2 s slide, so each one stops and rests briefly before
 		// removal.
@@ -52,12 +36,12 @@ public class GenerateJarScript : MonoBehaviour
 
 	private void Update()
 	{
-		this.counter++;
+		counter++;
 		// Frame-counted rather than timed, so spawn rate scales with frame rate.
-		if (this.counter >= 13)
+		if (counter >= 13)
 		{
-			this.GenerateJars();
-			this.counter = 0;
+			GenerateJars();
+			counter = 0;
 		}
 	}
 }

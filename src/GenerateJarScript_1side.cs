@@ -18,7 +18,7 @@ public class GenerateJarScript_1side : MonoBehaviour
 
 	private void Start()
 	{
-		this.GenerateJars();
+		GenerateJars();
 	}
 
 	private GameObject GenerateJars()
@@ -28,52 +28,36 @@ public class GenerateJarScript_1side : MonoBehaviour
 		print("gen: " + choice);
 		if (choice == 0)
 		{
-			this.g = (Instantiate(this.obj2) as GameObject);
+			g = Instantiate(obj2) as GameObject;
 		}
 		else
 		{
-			this.g = (Instantiate(this.obj1) as GameObject);
+			g = Instantiate(obj1) as GameObject;
 		}
-		this.g.transform.position = base.transform.position;
-		if (this.rightside)
+		g.transform.position = transform.position;
+		if (rightside)
 		{
 			// Leftward moves take 15 s and rightward 10 s for the same 42 units.
-			iTween.MoveTo(this.g, iTween.Hash(new object[]
-			{
-				"x",
-				this.g.transform.position.x - 42f,
-				"time",
-				15f,
-				"easeType",
-				iTween.EaseType.linear
-			}));
+			iTween.MoveTo(g, iTween.Hash("x", g.transform.position.x - 42f, "time", 15f, "easeType", iTween.EaseType.linear));
 		}
 		else
 		{
-			iTween.MoveTo(this.g, iTween.Hash(new object[]
-			{
-				"x",
-				this.g.transform.position.x + 42f,
-				"time",
-				10f,
-				"easeType",
-				iTween.EaseType.linear
-			}));
+			iTween.MoveTo(g, iTween.Hash("x", g.transform.position.x + 42f, "time", 10f, "easeType", iTween.EaseType.linear));
 		}
-		this.g.name = "fruit";
+		g.name = "fruit";
 		// Destroyed after 3 s, long before the 10 or 15 s move ends, so fruit only covers part of
 		// the distance.
-		Destroy(this.g, 3f);
-		return this.g;
+		Destroy(g, 3f);
+		return g;
 	}
 
 	private void Update()
 	{
-		this.counter++;
-		if (this.counter >= 25)
+		counter++;
+		if (counter >= 25)
 		{
-			this.GenerateJars();
-			this.counter = 0;
+			GenerateJars();
+			counter = 0;
 		}
 	}
 }

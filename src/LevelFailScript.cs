@@ -26,113 +26,51 @@ public class LevelFailScript : MonoBehaviour
 	private void Start()
 	{
 		// Static handle so other scripts can call showpage on this instance.
-		LevelFailScript.me = this;
-		this.pageenabled = false;
-		this.blackbg = GameObject.Find("lf_bg_black").guiTexture;
-		this.blackbg.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
-		this.blackbg.transform.position = new Vector3(0f, 0f, 1f);
-		this.background = GameObject.Find("lf_main").guiTexture;
+		me = this;
+		pageenabled = false;
+		blackbg = GameObject.Find("lf_bg_black").guiTexture;
+		blackbg.pixelInset = new Rect(0f, 0f, Screen.width, Screen.height);
+		blackbg.transform.position = new Vector3(0f, 0f, 1f);
+		background = GameObject.Find("lf_main").guiTexture;
 		// Panel starts at x -0.69, left of the viewport; showpage slides it to 0.21.
-		this.background.pixelInset = new Rect(0f, 0f, Screen.width * 0.65f, Screen.height * 0.955f);
-		this.background.transform.position = new Vector3(-0.69f, 0.04f, 1.1f);
-		this.tryagain_btn = GameObject.Find("tryagnbtn").guiTexture;
-		this.tryagain_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.192f, Screen.height * 0.111f);
-		this.tryagain_btn.transform.position = new Vector3(-0.48f, 0.1f, 1.2f);
-		this.moregames_btn = GameObject.Find("moregameslf").guiTexture;
+		background.pixelInset = new Rect(0f, 0f, Screen.width * 0.65f, Screen.height * 0.955f);
+		background.transform.position = new Vector3(-0.69f, 0.04f, 1.1f);
+		tryagain_btn = GameObject.Find("tryagnbtn").guiTexture;
+		tryagain_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.192f, Screen.height * 0.111f);
+		tryagain_btn.transform.position = new Vector3(-0.48f, 0.1f, 1.2f);
+		moregames_btn = GameObject.Find("moregameslf").guiTexture;
 		// Square buttons size both sides from Screen.width, so they stay square on any aspect
 		// ratio.
-		this.moregames_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.087f, Screen.width * 0.087f);
-		this.moregames_btn.transform.position = new Vector3(-0.26f, 0.19f, 1.2f);
+		moregames_btn.pixelInset = new Rect(0f, 0f, Screen.width * 0.087f, Screen.width * 0.087f);
+		moregames_btn.transform.position = new Vector3(-0.26f, 0.19f, 1.2f);
 		// Unlike the other pieces, the home button is looked up as a child of this object, not by
 		// global name.
-		this.homebtn = base.transform.FindChild("home_btn").guiTexture;
-		this.homebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.086f, Screen.width * 0.086f);
-		this.homebtn.transform.position = new Vector3(-0.6f, 0.19f, 1.2f);
-		this.homebtn.enabled = true;
-		this.storebtn = GameObject.Find("store_btn").guiTexture;
-		this.storebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.09f, Screen.width * 0.09f);
+		homebtn = transform.FindChild("home_btn").guiTexture;
+		homebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.086f, Screen.width * 0.086f);
+		homebtn.transform.position = new Vector3(-0.6f, 0.19f, 1.2f);
+		homebtn.enabled = true;
+		storebtn = GameObject.Find("store_btn").guiTexture;
+		storebtn.pixelInset = new Rect(0f, 0f, Screen.width * 0.09f, Screen.width * 0.09f);
 		// Store button starts below the viewport; showpage slides it to the bottom right.
-		this.storebtn.transform.position = new Vector3(0.62f, -1.03f, 1.5f);
+		storebtn.transform.position = new Vector3(0.62f, -1.03f, 1.5f);
 	}
 
 	public void showpage()
 	{
 		print("level fail show page got..");
-		this.pageenabled = true;
+		pageenabled = true;
 		// Pauses the game before the overlay animates in.
 		GameController.gamePaused = true;
-		iTween.FadeTo(this.blackbg.gameObject, iTween.Hash(new object[]
-		{
-			"alpha",
-			0.5f,
-			"time",
-			1
-		}));
-		iTween.MoveTo(this.background.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0.21f,
-			"y",
-			0.04f,
-			"time",
-			1
-		}));
+		iTween.FadeTo(blackbg.gameObject, iTween.Hash("alpha", 0.5f, "time", 1));
+		iTween.MoveTo(background.gameObject, iTween.Hash("x", 0.21f, "y", 0.04f, "time", 1));
 		// Button delays of 0.5, 0.7, 0.9 and 1.1 s stagger their arrival after the 1 s panel slide.
-		iTween.MoveTo(this.tryagain_btn.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0.435f,
-			"y",
-			0.1f,
-			"time",
-			0.8,
-			"delay",
-			0.5f,
-			"easeType",
-			"easeOutBack"
-		}));
-		iTween.MoveTo(this.moregames_btn.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0.68f,
-			"y",
-			0.19f,
-			"time",
-			0.8f,
-			"delay",
-			0.7f,
-			"easeType",
-			"easeOutBack"
-		}));
-		iTween.MoveTo(this.homebtn.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0.3f,
-			"y",
-			0.19f,
-			"time",
-			0.8f,
-			"delay",
-			0.9f,
-			"easeType",
-			"easeOutBack"
-		}));
-		iTween.MoveTo(this.storebtn.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			0.89f,
-			"y",
-			0.04f,
-			"time",
-			0.8f,
-			"delay",
-			1.1f,
-			"easeType",
-			"easeOutBack"
-		}));
+		iTween.MoveTo(tryagain_btn.gameObject, iTween.Hash("x", 0.435f, "y", 0.1f, "time", 0.8, "delay", 0.5f, "easeType", "easeOutBack"));
+		iTween.MoveTo(moregames_btn.gameObject, iTween.Hash("x", 0.68f, "y", 0.19f, "time", 0.8f, "delay", 0.7f, "easeType", "easeOutBack"));
+		iTween.MoveTo(homebtn.gameObject, iTween.Hash("x", 0.3f, "y", 0.19f, "time", 0.8f, "delay", 0.9f, "easeType", "easeOutBack"));
+		iTween.MoveTo(storebtn.gameObject, iTween.Hash("x", 0.89f, "y", 0.04f, "time", 0.8f, "delay", 1.1f, "easeType", "easeOutBack"));
 		// Runs the configured level-fail actions 2 s in, after the last button tween (1.1 + 0.8 =
 		// 1.9 s) has finished.
-		base.Invoke("delayrunaction", 2f);
+		Invoke("delayrunaction", 2f);
 	}
 
 	private void delayrunaction()
@@ -143,9 +81,9 @@ public class LevelFailScript : MonoBehaviour
 	private void Update()
 	{
 		// Taps are ignored until showpage sets pageenabled.
-		if (this.pageenabled && Input.GetMouseButtonDown(0))
+		if (pageenabled && Input.GetMouseButtonDown(0))
 		{
-			if (this.tryagain_btn.GetScreenRect().Contains(Input.mousePosition))
+			if (tryagain_btn.GetScreenRect().Contains(Input.mousePosition))
 			{
 				// Only levels 1-3, 5-7 and 9-12 have a retry scene; any other level number makes
 				// the button do nothing.
@@ -190,11 +128,11 @@ public class LevelFailScript : MonoBehaviour
 					Application.LoadLevel("level12");
 				}
 			}
-			if (this.homebtn.GetScreenRect().Contains(Input.mousePosition))
+			if (homebtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 				Application.LoadLevel("menuFOB");
 			}
-			if (this.storebtn.GetScreenRect().Contains(Input.mousePosition))
+			if (storebtn.GetScreenRect().Contains(Input.mousePosition))
 			{
 				// Store loads asynchronously while home loads synchronously; a tap overlapping
 				// several buttons triggers each.

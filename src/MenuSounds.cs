@@ -10,7 +10,7 @@ public class MenuSounds : MonoBehaviour
 
 	private void Start()
 	{
-		base.StartCoroutine(this.wait(2f));
+		StartCoroutine(wait(2f));
 	}
 
 	private void Update()
@@ -20,14 +20,14 @@ public class MenuSounds : MonoBehaviour
 	private IEnumerator wait(float sec)
 	{
 		yield return new WaitForSeconds(sec);
-		this.sdloop();
+		sdloop();
 	}
 
 	private void sdloop()
 	{
-		base.audio.clip = this.menusdloop;
-		base.audio.Play();
+		audio.clip = menusdloop;
+		audio.Play();
 		// Replays on a fixed 7 s timer regardless of clip length, cutting off or leaving silence.
-		base.StartCoroutine(this.wait(7f));
+		StartCoroutine(wait(7f));
 	}
 }

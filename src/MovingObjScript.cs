@@ -8,33 +8,13 @@ public class MovingObjScript : MonoBehaviour
 	private void Start()
 	{
 		// Any dir other than "x" or "y" leaves the object still.
-		if (this.dir == "x")
+		if (dir == "x")
 		{
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"x",
-				this.endx,
-				"time",
-				this.speed,
-				"easeType",
-				iTween.EaseType.linear,
-				"OnComplete",
-				"complete1"
-			}));
+			iTween.MoveTo(gameObject, iTween.Hash("x", endx, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete1"));
 		}
-		if (this.dir == "y")
+		if (dir == "y")
 		{
-			iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-			{
-				"y",
-				this.endy,
-				"time",
-				this.speed,
-				"easeType",
-				iTween.EaseType.linear,
-				"OnComplete",
-				"complete3"
-			}));
+			iTween.MoveTo(gameObject, iTween.Hash("y", endy, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete3"));
 		}
 	}
 
@@ -44,62 +24,22 @@ public class MovingObjScript : MonoBehaviour
 	/// </summary>
 	private void complete1()
 	{
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			this.startx,
-			"time",
-			this.speed,
-			"easeType",
-			iTween.EaseType.linear,
-			"OnComplete",
-			"complete2"
-		}));
+		iTween.MoveTo(gameObject, iTween.Hash("x", startx, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete2"));
 	}
 
 	private void complete2()
 	{
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"x",
-			this.endx,
-			"time",
-			this.speed,
-			"easeType",
-			iTween.EaseType.linear,
-			"OnComplete",
-			"complete1"
-		}));
+		iTween.MoveTo(gameObject, iTween.Hash("x", endx, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete1"));
 	}
 
 	private void complete3()
 	{
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			this.starty,
-			"time",
-			this.speed,
-			"easeType",
-			iTween.EaseType.linear,
-			"OnComplete",
-			"complete4"
-		}));
+		iTween.MoveTo(gameObject, iTween.Hash("y", starty, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete4"));
 	}
 
 	private void complete4()
 	{
-		iTween.MoveTo(base.gameObject, iTween.Hash(new object[]
-		{
-			"y",
-			this.endy,
-			"time",
-			this.speed,
-			"easeType",
-			iTween.EaseType.linear,
-			"OnComplete",
-			"complete3"
-		}));
+		iTween.MoveTo(gameObject, iTween.Hash("y", endy, "time", speed, "easeType", iTween.EaseType.linear, "OnComplete", "complete3"));
 	}
 
 	public float starty;

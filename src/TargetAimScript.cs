@@ -29,7 +29,7 @@ public class TargetAimScript : MonoBehaviour {
 
 		// Expects the parent to have a child named "campoint"; it is used as the camera position
 		// when an arrow closes in.
-		campoint = base.gameObject.transform.parent.transform.FindChild ("campoint").gameObject;
+		campoint = transform.parent.FindChild ("campoint").gameObject;
 
         sc = GameObject.Find("soundclipps").GetComponent<soundcontroller>();
 
