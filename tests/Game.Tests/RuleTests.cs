@@ -4,7 +4,7 @@ using Xunit;
 using static G;
 
 /// <summary>
-/// The rules the jobs rest on: goals and unlocks, level select, bow prices, failing, billing.
+/// The rules the game rests on: goals and unlocks, level select, bow prices, failing, billing.
 /// </summary>
 public class RuleTests
 {

@@ -4,12 +4,12 @@ using Xunit;
 using static G;
 
 /// <summary>
-/// One test a job of PLAN.md section 7, played through the Player's scenes and commands.
+/// One test for each thing the game does, played through the Player's scenes and commands.
 /// </summary>
-public class JobTests
+public class PlayTests
 {
 	[Fact]
-	public void Job01_MainMenuAnimatesInAndRoutesEachCube()
+	public void MainMenuAnimatesInAndRoutesEachCube()
 	{
 		Boot("menuFOB");
 		Assert.Null(Obj("play_lf"));
@@ -25,7 +25,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job01_MainMenuMoreGamesAndGameServices()
+	public void MainMenuMoreGamesAndGameServices()
 	{
 		Boot("menuFOB", () => PlayerPrefs.SetString("newgamename", "old"));
 		Assert.Contains("OpenURL", Run("tap MoreCube"));
@@ -47,7 +47,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job02_LevelSelectSlidesIconsAndShowsLocks()
+	public void LevelSelectSlidesIconsAndShowsLocks()
 	{
 		Boot("selectlevel_FOB", () => PlayerPrefs.SetInt("archery2locks", 2));
 		Run("tap selv_next", "wait 0.6");
@@ -65,7 +65,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job03_BowShopSelectsAnOwnedBowForTheNextLevel()
+	public void BowShopSelectsAnOwnedBowForTheNextLevel()
 	{
 		Boot("upgradeFOB", () => { PlayerPrefs.SetInt("bow3buy", 1); PlayerPrefs.SetInt("archery2money", 700); GameController.leveltoload = 2; });
 		Assert.Equal("700", Text("money"));
@@ -89,7 +89,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job04_StoreBrowsesItemsAndBillingAnswersUnpaid()
+	public void StoreBrowsesItemsAndBillingAnswersUnpaid()
 	{
 		Boot("storeFOB");
 		Run("tap nextFOB", "wait 1.1");
@@ -106,7 +106,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job05_SettingsTogglesSoundAndResetsThroughThePopup()
+	public void SettingsTogglesSoundAndResetsThroughThePopup()
 	{
 		Boot("settings_FOB", () => { PlayerPrefs.SetInt("archery2money", 700); PlayerPrefs.SetInt("bow2buy", 1); });
 		Run("tap soundon");
@@ -125,7 +125,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job06_OlderSettingsTogglesSoundResetsAndGoesBackToMenupage()
+	public void OlderSettingsTogglesSoundResetsAndGoesBackToMenupage()
 	{
 		Boot("setting", () => PlayerPrefs.SetInt("archery2money", 700));
 		Run("wait 2.5", "tap soundon");
@@ -140,7 +140,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job07_HelpPageShowsAndGoesHome()
+	public void HelpPageShowsAndGoesHome()
 	{
 		Boot("helpFOB");
 		Assert.Equal(0.5f, Obj("helppopup").guiTexture.color.a);
@@ -149,7 +149,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job08_OlderMenuAnimatesInShowsParticlesAndRoutes()
+	public void OlderMenuAnimatesInShowsParticlesAndRoutes()
 	{
 		Boot("menupage");
 		Run("wait 1.7");
@@ -166,7 +166,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job09_PlayALevelAimShootReloadPause()
+	public void PlayALevelAimShootReloadPause()
 	{
 		Boot("level1", () => GameController.helprun = false);
 		Assert.Contains("ads: banner shows", Log);
@@ -200,7 +200,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job10_FruitAndTargetHitsScore()
+	public void FruitAndTargetHitsScore()
 	{
 		Boot("level20");
 		Shoot(1);
@@ -219,7 +219,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job11_LevelCompletePageSavesAndOffersItsButtons()
+	public void LevelCompletePageSavesAndOffersItsButtons()
 	{
 		Boot("level5");
 		Shoot(5);
@@ -246,7 +246,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job12_OutOfTimeFailPageBeepsAndTriesAgain()
+	public void OutOfTimeFailPageBeepsAndTriesAgain()
 	{
 		Boot("level1");
 		Run("wait 41");
@@ -264,7 +264,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job13_BonusLevelStartsOnATapAndCompletesAfterItsTime()
+	public void BonusLevelStartsOnATapAndCompletesAfterItsTime()
 	{
 		Boot("level4");
 		Assert.True(GameController.gamePaused);
@@ -285,7 +285,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job14_SceneryMovesAndSpawns()
+	public void SceneryMovesAndSpawns()
 	{
 		Boot("level3");
 		float x = Obj("orange").transform.position.x;
@@ -313,7 +313,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job15_AdsShowOnThePagesAndSendAnalytics()
+	public void AdsShowOnThePagesAndSendAnalytics()
 	{
 		Boot("level6");
 		Assert.Contains("AdmobAdListener - OnAdShown() Fired.", Log);
@@ -326,7 +326,7 @@ public class JobTests
 	}
 
 	[Fact]
-	public void Job16_FpsCounterTogglesAndCameraTestSwitches()
+	public void FpsCounterTogglesAndCameraTestSwitches()
 	{
 		Boot("level2");
 		Run("wait 1.2");
