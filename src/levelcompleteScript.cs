@@ -174,67 +174,67 @@ public class levelcompleteScript : MonoBehaviour {
 		coins_t.text = GameController.score.ToString();
 
 		print ("trace currentlevel:" + GameController.currentLevel);
-		int temp = PlayerPrefs.GetInt("archery2locks");
+		int unlocked = PlayerPrefs.GetInt("archery2locks");
 		// Each clear raises the saved unlock value and never lowers it. Levels 4, 8, 12, 16 and 20
 		// have no entry, and from level 5 on the written value trails the level number.
 		if (GameController.currentLevel == 1) {
-			if (temp <= 2)
+			if (unlocked <= 2)
 				PlayerPrefs.SetInt("archery2locks", 2);
 		}
 		if (GameController.currentLevel == 2) {
-			if (temp <= 3)
+			if (unlocked <= 3)
 				PlayerPrefs.SetInt("archery2locks", 3);
 		}
 		if (GameController.currentLevel == 3) {
-			if (temp <= 4)
+			if (unlocked <= 4)
 				PlayerPrefs.SetInt("archery2locks", 4);
 		}
 		if (GameController.currentLevel == 5) {
-			if (temp <= 5)
+			if (unlocked <= 5)
 				PlayerPrefs.SetInt("archery2locks", 5);
 		}
 		if (GameController.currentLevel == 6) {
-			if (temp <= 6)
+			if (unlocked <= 6)
 					PlayerPrefs.SetInt ("archery2locks", 6);
 				}
 		if (GameController.currentLevel == 7) {
-			if (temp <= 7)
+			if (unlocked <= 7)
 				PlayerPrefs.SetInt("archery2locks", 7);
 		}
 		if (GameController.currentLevel == 9) {
-			if (temp <= 8)
+			if (unlocked <= 8)
 				PlayerPrefs.SetInt("archery2locks", 8);
 		}
 		if (GameController.currentLevel == 10) {
-			if (temp <= 9)
+			if (unlocked <= 9)
 				PlayerPrefs.SetInt("archery2locks", 9);
 		}
 		if (GameController.currentLevel == 11) {
-			if (temp <= 10)
+			if (unlocked <= 10)
 				PlayerPrefs.SetInt("archery2locks", 10);
 		}
 		if (GameController.currentLevel == 13) {
-			if (temp <= 11)
+			if (unlocked <= 11)
 				PlayerPrefs.SetInt("archery2locks", 11);
 		}
 		if (GameController.currentLevel == 14) {
-			if (temp <= 12)
+			if (unlocked <= 12)
 				PlayerPrefs.SetInt("archery2locks", 12);
 		}
 		if (GameController.currentLevel == 15) {
-			if (temp <= 13)
+			if (unlocked <= 13)
 				PlayerPrefs.SetInt("archery2locks", 13);
 		}
 		if (GameController.currentLevel == 17) {
-			if (temp <= 14)
+			if (unlocked <= 14)
 				PlayerPrefs.SetInt("archery2locks", 14);
 		}
 		if (GameController.currentLevel == 18) {
-			if (temp <= 15)
+			if (unlocked <= 15)
 				PlayerPrefs.SetInt("archery2locks", 15);
 		}
 		if (GameController.currentLevel == 19) {
-			if (temp <= 16)
+			if (unlocked <= 16)
 				PlayerPrefs.SetInt("archery2locks", 16);
 		}
 	
