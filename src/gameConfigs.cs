@@ -23,11 +23,11 @@ public class gameConfigs : MonoBehaviour {
 	public void runActions(string page, int level) {
 		if (!pages.ContainsKey(page))
 			return;
+		// Once no-ads is bought no ad shows.
+		bool noAds = PlayerPrefs.GetString(gameEnum.NoAds) == "true";
 		foreach (LoadXML.PageAction action in pages[page]) {
 			if (!action.runsOn(level))
 				continue;
-			// Once no-ads is bought no ad shows.
-			bool noAds = PlayerPrefs.GetString(gameEnum.NoAds) == "true";
 			if (action.name == "banner" && !noAds)
 				AdmobAd.Instance().ShowBannerAd();
 			if (action.name == "interstitial" && !noAds)
